@@ -95,8 +95,7 @@ namespace DormeTix.Search.SearchParsers
                         
                         if (propertyValue != null)
                         {
-                            List<SearchParserResult> scrapeResult = parser.Parse(propertyValue);
-                            result.AddRange(scrapeResult);
+                            result.AddRange(parser.Parse(propertyValue));
                         }
                     }
                     else

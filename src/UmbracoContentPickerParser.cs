@@ -33,8 +33,7 @@ namespace DormeTix.Search.SearchParsers
         {
             // The cast throws if value is not IPublishedContent, and that throw happens outside
             // the try block in ContentParse.
-            var content = (IPublishedContent)value;
-            return ContentParse(content);
+            return ContentParse((IPublishedContent)value);
         }
 
         public List<SearchParserResult> ContentParse(IPublishedContent content)
@@ -77,8 +76,7 @@ namespace DormeTix.Search.SearchParsers
                     if (propertyValue != null)
                     {
                         // Options are not passed here, unlike the tree picker parser.
-                        var scrapeResult = parser.Parse(propertyValue);
-                        result.AddRange(scrapeResult);
+                        result.AddRange(parser.Parse(propertyValue));
                     }
                 }
                 else

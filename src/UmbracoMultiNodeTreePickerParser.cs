@@ -101,9 +101,7 @@ namespace DormeTix.Search.SearchParsers
 
                         if (propertyValue != null)
                         {
-                            var scrapeResult = parser.Parse(propertyValue, options);
-
-                            result.AddRange(scrapeResult);
+                            result.AddRange(parser.Parse(propertyValue, options));
                         }
                     }
                     else

@@ -42,8 +42,7 @@ namespace DormeTix.Search.SearchParsers
             }
             // Links with a null name add nothing between the separators, which can leave double
             // spaces.
-            var names = link.Select(x => x.Name);
-            return string.Join(' ', names);
+            return string.Join(' ', link.Select(x => x.Name));
         }
         string GetLinkString(Link link)
         {

@@ -12,8 +12,7 @@ namespace DormeTix.Search.SearchParsers
         public List<SearchParserResult> Parse(object value, Dictionary<string, object> options = null)
         {
             // The cast throws unless the value is a string array.
-            string[] array = (string[])value;
-            var parsedValue = string.Join(' ', array);
+            var parsedValue = string.Join(' ', (string[])value);
 
             return new List<SearchParserResult>()
             {
