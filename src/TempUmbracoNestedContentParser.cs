@@ -35,9 +35,9 @@ namespace DormeTix.Search.SearchParsers
 
             // A collection of elements is checked before a single element, because a single
             // element would not match the collection test.
-            if (value is IEnumerable<IPublishedElement> publishedElement)
+            if (value is IEnumerable<IPublishedElement> publishedElements)
             {
-                var list = publishedElement.ToList();
+                var list = publishedElements.ToList();
 
                 if (list.Any())
                 {

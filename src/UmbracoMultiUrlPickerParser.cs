@@ -35,14 +35,14 @@ namespace DormeTix.Search.SearchParsers
 
         string GetLinkString(IEnumerable<Link> links)
         {
-            var link = links.ToList();
-            if (!link.Any())
+            var linkList = links.ToList();
+            if (!linkList.Any())
             {
                 return string.Empty;
             }
             // Links with a null name add nothing between the separators, which can leave double
             // spaces.
-            return string.Join(' ', link.Select(x => x.Name));
+            return string.Join(' ', linkList.Select(x => x.Name));
         }
         string GetLinkString(Link link)
         {
