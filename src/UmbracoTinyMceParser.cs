@@ -6,7 +6,7 @@ namespace DormeTix.Search.SearchParsers;
 public class UmbracoTinyMceParser : ISearchParser
 {
     public string EditorAlias => "Umbraco.TinyMCE";
-    public List<SearchParserResult> Parse(object value, Dictionary<string, object>? options = null)
+    public List<SearchParserResult> Parse(object value, Dictionary<string, object> options = null)
     {
         var html = value?.ToString() ?? string.Empty;
         // Lazy match stops at the first '>', so each tag is removed separately and text between
