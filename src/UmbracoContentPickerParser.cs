@@ -91,7 +91,7 @@ namespace DormeTix.Search.SearchParsers
         {
                 // Any exception drops the remaining properties of this page, but the keywords
                 // already collected are still returned.
-                _logger.LogError(e, "DormeTix: Search Parse Exception: {0} | Message: {1} | Stack Trace: {2}", e.InnerException != null ? e.InnerException.ToString() : "", e.Message != null ? e.Message : "", e.StackTrace);
+                _logger.LogError(e, "DormeTix: Search Parse Exception: {0} | Message: {1} | Stack Trace: {2}", e.InnerException != null ? e.InnerException.ToString() : "", e.Message ?? "", e.StackTrace);
         }
 
         return result;

@@ -114,7 +114,7 @@ namespace DormeTix.Search.SearchParsers
             {
                 // The node id is logged so the failing page can be found; keywords gathered before
                 // the failure are kept.
-                _logger.LogError(e, "Parse: {0} Exception: {1} | Message: {2} | Stack Trace: {3}", content.Id, e.InnerException != null ? e.InnerException.ToString() : "", e.Message != null ? e.Message : "", e.StackTrace);
+                _logger.LogError(e, "Parse: {0} Exception: {1} | Message: {2} | Stack Trace: {3}", content.Id, e.InnerException != null ? e.InnerException.ToString() : "", e.Message ?? "", e.StackTrace);
             }
             return result;
         }
